@@ -44,9 +44,7 @@ namespace FolderSizeExplorer
         {
             List<FILE_NAME_INFO> list = null;
             list = new List<FILE_NAME_INFO>();
-            // Removes the five-character "root" prefix and its separator from the tree path, e.g.
-            // "root\C:\" becomes "C:\".
-            string path = node.FullPath.Substring(5);
+            string path = GetPath(node);
             
             // Throws if the path no longer exists; the exception reaches the caller.
             FileAttributes attr = File.GetAttributes(path);
@@ -72,6 +70,20 @@ namespace FolderSizeExplorer
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// Joins the node texts below "root", e.g. "C:\" and "Users" give "C:\Users", and "/" and
+        /// "tmp" give "/tmp".
+        /// </summary>
+        private string GetPath(TreeNode node)
+        {
+            string path = node.Text;
+            for (TreeNode parent = node.Parent; parent.Parent != null; parent = parent.Parent)
+            {
+                path = Path.Combine(parent.Text, path);
+            }
+            return path;
         }
 
         /// <summary>
@@ -197,8 +209,7 @@ namespace FolderSizeExplorer
             try
             {
                 m_worker = worker;
-                // Same prefix removal as GetChiled.
-                string path = node.FullPath.Substring(5);
+                string path = GetPath(node);
                 DirectoryInfo di = new DirectoryInfo(path); //long is ok
 
                 if (bAccessSubFolder(di))

@@ -45,7 +45,7 @@ namespace FolderSizeExplorer
             bcol.CalcMaxValue();
             long maxValue = bcol.MaxValue;
             // Calcurate ploportion
-            Font font = bcol.InheritedStyle.Font;
+            Font font = cellStyle.Font;
             SizeF stringSize = graphics.MeasureString(maxValue.ToString(), font);
             // Width left for the bar after reserving room for the maximum's text plus a 4 px gap
             // and 2 px margin. For example, 200 px minus 40 px of text gives 154; a value half the
@@ -68,12 +68,12 @@ namespace FolderSizeExplorer
                 Convert.ToSingle(1 + decimalValue + 4),
                 (cellBounds.Height - textSize.Height) / 2);
             // Set the foregornd color
-            Color color = bcol.InheritedStyle.ForeColor;
+            Color color = cellStyle.ForeColor;
             // Selected rows use the selection text color so the text stays readable on the
             // highlight.
             if ((cellState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
-                color = bcol.InheritedStyle.SelectionForeColor;
+                color = cellStyle.SelectionForeColor;
             }
             // At last, draw the text upon the bar graph!!
             using (SolidBrush foreBrush = new SolidBrush(color))

@@ -31,7 +31,7 @@ namespace FolderSizeExplorer
         }
 
         /// <summary>
-        /// The root text "root" is what AfterSelect skips and what Substring(5) removes from paths.
+        /// The root text "root" is what AfterSelect skips and what CDirectoryMan leaves out of paths.
         /// </summary>
         private void RefreshTreeView() 
         {
@@ -222,7 +222,7 @@ namespace FolderSizeExplorer
             List<STRINGEX> stColums = new List<STRINGEX>();
             STRINGEX st;
             st.str = "ico";
-            st.type = typeof(System.Drawing.Image);
+            st.type = typeof(System.Drawing.Bitmap);
             stColums.Add(st);
 
             st.str = "name";

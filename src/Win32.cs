@@ -47,6 +47,7 @@ namespace FolderSizeExplorer
         /// The method order must match the COM IMalloc vtable. PreserveSig keeps raw return values
         /// instead of converting them to exceptions.
         /// </summary>
+        [ComImport]
         [Guid("00000002-0000-0000-C000-000000000046")]
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
         public interface IMalloc
