@@ -99,7 +99,9 @@ namespace FolderSizeExplorer
 
             if (hSuccess != IntPtr.Zero)
             {
-                icon = Icon.FromHandle(shfileinfo.hIcon);
+                // The copy owns its own handle, so the shell's one is destroyed here.
+                icon = (Icon)Icon.FromHandle(shfileinfo.hIcon).Clone();
+                Win32.DestroyIcon(shfileinfo.hIcon);
             }
             return icon;
         }
@@ -124,7 +126,8 @@ namespace FolderSizeExplorer
                                 Win32.SHGFI_SMALLICON
             );
 
-            Icon icon = Icon.FromHandle(shfileinfo.hIcon);
+            Icon icon = (Icon)Icon.FromHandle(shfileinfo.hIcon).Clone();
+            Win32.DestroyIcon(shfileinfo.hIcon);
 
             if (ptr != IntPtr.Zero)
             {

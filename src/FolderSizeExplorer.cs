@@ -159,7 +159,11 @@ namespace FolderSizeExplorer
                             dt.Rows.Add(temp);
                         }
                     }
+                    // The rows hold copies of the images, so the list itself is no longer needed.
+                    imagelist.Dispose();
 
+                    // Columns are generated anew for each table.
+                    grdView.AutoGenerateColumns = true;
                     grdView.DataSource = dt;
                     // Column order follows GetColumns, and SetGridViewStyle and the sort rely on
                     // those indexes.
@@ -294,14 +298,14 @@ namespace FolderSizeExplorer
                 //色の設定
                 Color color = e.CellStyle.ForeColor;
                 //サイズの設定
-                e.CellBounds.Inflate(-2, -2);
+                Rectangle txtrect = Rectangle.Inflate(e.CellBounds, -2, -2);
 
                 //文字を書く
                 TextRenderer.DrawText(
                     e.Graphics,
                     perstr,
                     e.CellStyle.Font,
-                    e.CellBounds,
+                    txtrect,
                     color,
                     flags);
                 //再描画しないようにフラグ設定

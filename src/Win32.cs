@@ -36,6 +36,9 @@ namespace FolderSizeExplorer
         [DllImport("User32.DLL")]
         public static extern IntPtr GetActiveWindow();
 
+        [DllImport("User32.DLL")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
         [DllImport("Shell32.DLL")]
         public static extern int SHGetPathFromIDList(IntPtr pidl, System.Text.StringBuilder Path);
 

@@ -12,6 +12,7 @@
 #define PixelFormat32bppARGB 0x26200A
 
 int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, void *scan0, void **bitmap);
+int GdipDisposeImage(void *image);
 
 /* SHFILEINFO begins with hIcon, the only field that the callers read. */
 typedef struct { void *hIcon; } SHFILEINFO;
@@ -29,6 +30,12 @@ uintptr_t SHGetFileInfo(const void *pszPath, uint32_t dwFileAttributes, SHFILEIN
         return 0;
     psfi->hIcon = icon;
     return 1;
+}
+
+/* Frees an icon that SHGetFileInfo made. */
+int32_t DestroyIcon(void *hIcon)
+{
+    return GdipDisposeImage(hIcon) == 0;
 }
 
 /* The id list holds just the folder id; it is freed through SHGetMalloc's Free. */

@@ -68,7 +68,9 @@ namespace FolderSizeExplorer.Tests
                 FolderSizeExplorer form = folder.ShowForm();
                 DataGridView grid = TestFolder.Find<DataGridView>(form, "dataGridView1");
 
-                TestFolder.Find<TreeView>(form, "treeView").SelectedNode = TestFolder.Open(form, folder.Path);
+                TreeView tree = TestFolder.Find<TreeView>(form, "treeView");
+                TreeNode node = TestFolder.Open(form, folder.Path);
+                tree.SelectedNode = node;
 
                 object[][] rows = grid.Rows.Cast<DataGridViewRow>()
                     .Select(r => r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value).ToArray()).ToArray();
@@ -78,6 +80,10 @@ namespace FolderSizeExplorer.Tests
                 Assert.Equal(3, rows.Length);
                 Assert.IsAssignableFrom<Image>(grid.Rows[0].Cells[0].Value);
                 Assert.Matches(@"^計測時間[0-9.]+秒$", form.Controls.Find("statusStrip1", true).Cast<StatusStrip>().Single().Items[0].Text);
+
+                // The next folder picked gets a table of its own.
+                tree.SelectedNode = node.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub");
+                Assert.Equal("deep", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[1].Value);
             }
         }
 
