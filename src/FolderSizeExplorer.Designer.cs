@@ -161,7 +161,7 @@ namespace FolderSizeExplorer
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FolderSizeExplorer";
             this.Text = "FolderSizeMan V2.0.0";
-            this.Load += new System.EventHandler(this.FontFileExplorer_Load);
+            this.Load += new System.EventHandler(this.FolderSizeExplorer_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.Panel2.PerformLayout();

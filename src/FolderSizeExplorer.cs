@@ -18,7 +18,7 @@ namespace FolderSizeExplorer
         /// <summary>
         /// Errors while building the tree are shown instead of ending startup.
         /// </summary>
-        private void FontFileExplorer_Load(object sender, EventArgs e)
+        private void FolderSizeExplorer_Load(object sender, EventArgs e)
         {
             try
             {
