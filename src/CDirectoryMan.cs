@@ -29,8 +29,8 @@ namespace FolderSizeExplorer
         {
             List<string> list = null;
             list = new List<string>();
-            DriveInfo[] readyDrives = DriveInfo.GetDrives();
-            foreach (DriveInfo drive in readyDrives)
+            DriveInfo[] drives = DriveInfo.GetDrives();
+            foreach (DriveInfo drive in drives)
             {
                 if (drive.IsReady)
                 {

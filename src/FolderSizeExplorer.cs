@@ -65,10 +65,10 @@ namespace FolderSizeExplorer
         {
             try
             {
-                CTreeNodeEx root = (CTreeNodeEx)e.Node;
+                CTreeNodeEx parent = (CTreeNodeEx)e.Node;
                 CDirectoryMan cman = new CDirectoryMan();
 
-                foreach (CTreeNodeEx child in root.Nodes)
+                foreach (CTreeNodeEx child in parent.Nodes)
                 {
                     if (!child.SubFoldersAdded)
                     {
@@ -148,7 +148,7 @@ namespace FolderSizeExplorer
                         // in lsum, so the shown shares can total less than 100%.
                         if (picindex != -1)
                         {
-                            object[] temp = new object[6] {
+                            object[] row = new object[6] {
                                 imagelist.Images[picindex] 
                                 ,fsi.Name
                                 ,dPer
@@ -156,7 +156,7 @@ namespace FolderSizeExplorer
                                 ,lsize
                                 ,fsi.lSize
                                  };  
-                            dt.Rows.Add(temp);
+                            dt.Rows.Add(row);
                         }
                     }
                     // The rows hold copies of the images, so the list itself is no longer needed.
