@@ -27,8 +27,7 @@ namespace FolderSizeExplorer
         /// </summary>
         public List<string> GetDriveList()
         {
-            List<string> list = null;
-            list = new List<string>();
+            List<string> list = new List<string>();
             DriveInfo[] drives = DriveInfo.GetDrives();
             foreach (DriveInfo drive in drives)
             {
@@ -42,8 +41,7 @@ namespace FolderSizeExplorer
 
         public List<FILE_NAME_INFO> GetChiled(CTreeNodeEx node)
         {
-            List<FILE_NAME_INFO> list = null;
-            list = new List<FILE_NAME_INFO>();
+            List<FILE_NAME_INFO> list = new List<FILE_NAME_INFO>();
             string path = GetPath(node);
             
             // Throws if the path no longer exists; the exception reaches the caller.
@@ -132,7 +130,6 @@ namespace FolderSizeExplorer
                     {
                         try
                         {
-                            string stfilename = fi.FullName;
                             localSum += fi.Length;
                             return localSum;
                         }

@@ -84,8 +84,7 @@ namespace FolderSizeExplorer
             Icon icon = null;
             IntPtr hwnd = Win32.GetActiveWindow();
 
-            SHFILEINFO shfileinfo;
-            shfileinfo = new SHFILEINFO();
+            SHFILEINFO shfileinfo = new SHFILEINFO();
             
             // A zero return means no information was obtained, and then hIcon is not used.
             IntPtr hSuccess = Win32.SHGetFileInfo(
@@ -108,8 +107,7 @@ namespace FolderSizeExplorer
 
         private Icon GetComputerIcon(IntPtr hWnd)
         {
-            SHFILEINFO shfileinfo;
-            shfileinfo = new SHFILEINFO();
+            SHFILEINFO shfileinfo = new SHFILEINFO();
 
             FolderID csidl = FolderID.MyComputer;
             IntPtr ptr = IntPtr.Zero;

@@ -139,7 +139,7 @@ namespace FolderSizeExplorer
                         // An empty or fully zero-sized folder keeps every share at 0.
                         if (lsum != 0)
                         {
-                            dPer = (double)fsi.lSize / (double)lsum;
+                            dPer = (double)fsi.lSize / lsum;
                         }
                         imagelist.ColorDepth = ColorDepth.Depth32Bit;
                         int picindex = icon.AddIcon(imagelist, fsi.fullname);
